@@ -1642,8 +1642,8 @@ namespace RCConfComm
 		if ( Misc.terminalsLastFormat != textLine.Format && last != (this.richTextBox_terminal.TextLength - 1) )
 		    this.richTextBox_terminal.AppendText( "\n" );
 
-		/* Making assigment properties for appending text. */
-		if ( this.richTextBox_terminal.Text.LastIndexOf( _NL ) < 4 )
+		/* Making assigment properties for appending text: with no newline yet the line starts at 0. */
+		if ( this.richTextBox_terminal.Text.LastIndexOf( _NL ) < 0 )
 		    this.richTextBox_terminal.SelectionStart = 0;
 		else
 		    this.richTextBox_terminal.SelectionStart = this.richTextBox_terminal.Text.LastIndexOf( _NL ) + 1;
@@ -1796,7 +1796,7 @@ namespace RCConfComm
     {
 	/* If the user pressing 'Enter' ... */
 	if ( e.KeyChar == '\r' )
-	    this.Connect();
+	    this.button_connect_Click( sender, e );
     }
 
 /**
@@ -1806,7 +1806,7 @@ namespace RCConfComm
     {
 	/* If the user pressing 'Enter'... */
 	if ( e.KeyChar == '\r' )
-	    this.Connect();
+	    this.button_connect_Click( sender, e );
     }
 
 /**
@@ -1870,14 +1870,17 @@ namespace RCConfComm
 	    tmpTestmode.Name = (string) Misc.moduleData.GetValue( "TESTMODE", j, "NAME" );
 	    tmpTestmode.SequenceOn = (string) Misc.moduleData.GetValue( "TESTMODE", tmpTestmode.Number, "SEQUENCE_ON" );
 	    tmpTestmode.SequenceOff = (string) Misc.moduleData.GetValue( "TESTMODE", tmpTestmode.Number, "SEQUENCE_OFF" );
-	    // Hint and Duration share one try. When HINT is missing, the DURATION lookup is skipped
-	    // too, and Duration keeps its initial value.
+	    // Hint and duration are optional in the Module Data file, each on its own; a missing
+	    // DURATION keeps the initial value.
 	    try {
 		tmpTestmode.Hint = (string) Misc.moduleData.GetValue( "TESTMODE", tmpTestmode.Number, "HINT" );
+	    }
+	    catch( Exception ) {
+	    }
+	    try {
 		tmpTestmode.Duration = (int) Misc.moduleData.GetValue( "TESTMODE", tmpTestmode.Number, "DURATION" );
 	    }
 	    catch( Exception ) {
-		// Hint and duration are optional in the Module Data file.
 	    }
 	    // Items are appended without clearing; button_nonv_load_Click runs ClearControls first, so
 	    // a reload does not duplicate entries.
