@@ -536,7 +536,8 @@ namespace RCConfComm
 	this.dataGridView_nonv.Size = new System.Drawing.Size( 366, 223 );
 	this.dataGridView_nonv.TabIndex = 1;
 	this.dataGridView_nonv.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellMouseLeaveEH_ClearStatusBar );
-	this.dataGridView_nonv.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellValidatedEH_Nonv );
+	// CellEndEdit, not CellValidated: Mono raises CellValidated before it commits the edited value.
+	this.dataGridView_nonv.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellValidatedEH_Nonv );
 	this.dataGridView_nonv.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellMouseEnterEH_ShowHintInStatusBar );
 	this.dataGridView_nonv.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellEnterEH_Nonv );
 	// 
