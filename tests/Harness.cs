@@ -89,7 +89,7 @@ namespace RCConfComm.Tests
     public static void Raise( object target, string method, EventArgs args )
     {
 	for( Type t = target.GetType(); t != null; t = t.BaseType ) {
-	    MethodInfo m = t.GetMethod( method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly );
+	    MethodInfo m = t.GetMethod( method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { args.GetType() }, null );
 	    if ( m != null ) {
 		m.Invoke( target, new object[] { args } );
 		return;
@@ -112,7 +112,11 @@ namespace RCConfComm.Tests
     /** Presses Interrupt on a wait dialog. */
     public bool Interrupt;
     /** Ticks "don't show again" on the licence splash. */
-    public bool DontShowSplashAgain;
+    readonly bool dontShowSplashAgain;
+    /** The button pressed on the licence splash. */
+    readonly string splashAnswer;
+    /** Whether the licence splash was shown. */
+    public bool SplashShown;
     /** Sets up an Options dialog before it is closed with OK. */
     public Action<FormOptions> OnOptions = o => {};
     /** The file a file dialog chooses. */
@@ -121,17 +125,18 @@ namespace RCConfComm.Tests
 
     readonly Timer answerer = new Timer();
 
-    public App( bool show = true )
+    public App( bool keepSettings = false, string splashAnswer = "buttonAccept", bool dontShowSplashAgain = false )
     {
-	File.Delete( Constant.PATH_APPSETTINGS );
+	this.splashAnswer = splashAnswer;
+	this.dontShowSplashAgain = dontShowSplashAgain;
+	if ( !keepSettings )
+	    File.Delete( Constant.PATH_APPSETTINGS );
 	this.answerer.Interval = 20;
 	this.answerer.Tick += delegate { this.Answer(); };
 	this.answerer.Start();
 	this.Form = new Form1();
-	if ( show ) {
-	    this.Form.Show();
-	    Ui.Until( () => false, 100 );
-	}
+	this.Form.Show();
+	Ui.Until( () => false, 100 );
     }
 
     public T Get<T>( string name ) { return (T) Ui.Get( this.Form, name ); }
@@ -204,8 +209,9 @@ namespace RCConfComm.Tests
 		( (Button) buttons[0] ).PerformClick();
 	    }
 	    else if ( form is RCLicenceSplashControl ) {
-		( (CheckBox) form.Controls.Find( "checkBoxDontShowAgain", true )[0] ).Checked = this.DontShowSplashAgain;
-		( (Button) form.Controls.Find( "buttonAccept", true )[0] ).PerformClick();
+		this.SplashShown = true;
+		( (CheckBox) form.Controls.Find( "checkBoxDontShowAgain", true )[0] ).Checked = this.dontShowSplashAgain;
+		( (Button) form.Controls.Find( this.splashAnswer, true )[0] ).PerformClick();
 	    }
 	    else if ( form is FormOptions ) {
 		this.OnOptions( (FormOptions) form );
@@ -242,6 +248,13 @@ namespace RCConfComm.Tests
 
     public void Dispose()
     {
+	this.Close();
+	File.Delete( Constant.PATH_APPSETTINGS );
+    }
+
+    /** Closes the form and brings the program's shared state back to that of a new start. */
+    public void Close()
+    {
 	if ( !this.Form.IsDisposed )
 	    this.Form.Close();
 	this.answerer.Stop();
@@ -255,7 +268,6 @@ namespace RCConfComm.Tests
 	Misc.moduleData = null;
 	Misc.shouldClearTerminalFromStartupMessage = true;
 	TerminalRTFFormater.Reset();
-	File.Delete( Constant.PATH_APPSETTINGS );
     }
     }
 }
