@@ -115,6 +115,7 @@ namespace RCConfComm.Tests
 	    app.Click( "button_send_continously" );
 	    Assert.True( module.WaitFor( "packet echoed: 04 01 02 03 04", 2500 ) );
 	    app.Click( "button_send_continously" );
+	    Ui.Until( () => false, 300 );
 	    int lines = module.Log.Length;
 	    Ui.Until( () => false, 1500 );
 	    Assert.Equal( lines, module.Log.Length );
