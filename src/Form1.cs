@@ -1708,6 +1708,7 @@ namespace RCConfComm
     {
 	/* If 'Enter' key is pressed... */
 	if ( e.KeyChar == '\r' ) {
+	    e.Handled = true;
 	    try {
 		this.SendFromTerminalLine( this.textBox_terminal.Text );
 		this.textBox_terminal.Clear();

@@ -151,9 +151,11 @@ namespace RCConfComm.Tests
 	Ui.Until( () => false, 50 );
     }
 
-    public void Key( string name, char key )
+    public KeyPressEventArgs Key( string name, char key )
     {
-	Ui.Raise( Ui.Get( this.Form, name ), "OnKeyPress", new KeyPressEventArgs( key ) );
+	KeyPressEventArgs args = new KeyPressEventArgs( key );
+	Ui.Raise( Ui.Get( this.Form, name ), "OnKeyPress", args );
+	return args;
     }
 
     public string Text( string name )

@@ -99,7 +99,7 @@ namespace RCConfComm.Tests
 	using( App app = new App() ) {
 	    app.Connect( module );
 	    app.SetText( "textBox_terminal", "d3 0x41 B C" );
-	    app.Key( "textBox_terminal", '\r' );
+	    Assert.True( app.Key( "textBox_terminal", '\r' ).Handled );
 	    Assert.True( module.WaitFor( "packet echoed: 03 41 42 43" ) );
 	    Assert.True( Ui.Until( () => app.Text( "richTextBox_terminal" ) == "[0x03]ABC\n[0x03]ABC" ), app.Text( "richTextBox_terminal" ) );
 	    Assert.Equal( "", app.Text( "textBox_terminal" ) );
