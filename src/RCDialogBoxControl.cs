@@ -45,8 +45,6 @@ namespace RCConfComm
 	label.Text = _text;
 	label.Location = new Point( 56, 12 );
 	label.Size = label.GetPreferredSize( new Size( 320, 0 ) );
-	label.MaximumSize = new Size( 320, 0 );
-	label.AutoSize = true;
 
 	this.buttons.FlowDirection = FlowDirection.RightToLeft;
 	this.buttons.Dock = DockStyle.Bottom;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -107,6 +108,8 @@ namespace RCConfComm.Tests
     {
     public readonly Form1 Form;
     public readonly List<string> Dialogs = new List<string>();
+    /** The messages whose text the dialog shows only in part. */
+    public readonly List<string> CutDialogs = new List<string>();
     /** Buttons pressed on a modal message, the first that it has. */
     public string[] Answers = { "buttonOK", "buttonYES", "buttonALLRIGHT" };
     /** Presses Interrupt on a wait dialog. */
@@ -207,6 +210,8 @@ namespace RCConfComm.Tests
 		    continue;
 		string text = string.Join( " ", form.Controls.OfType<Label>().Select( l => l.Text ) );
 		this.Dialogs.Add( text );
+		if ( form.Controls.OfType<Label>().Any( l => l.Height < l.GetPreferredSize( new Size( l.Width, 0 ) ).Height ) )
+		    this.CutDialogs.Add( text );
 		Control[] buttons = this.Answers.Concat( new[] { "buttonINTERRUPT" } ).SelectMany( n => form.Controls.Find( n, true ) ).ToArray();
 		( (Button) buttons[0] ).PerformClick();
 	    }

@@ -114,6 +114,7 @@ namespace RCConfComm.Tests
 	    app.SetText( "toolStripComboBoxPortName", "/nonexistent/port" );
 	    app.Key( "toolStripComboBoxBaudRate", '\r' );
 	    Assert.Equal( 2, app.Dialogs.Count( d => d.Contains( Constant.MSG_ERR_CONNECT ) ) );
+	    Assert.Empty( app.CutDialogs );
 	    Assert.False( Misc.isConnected );
 	}
     }
