@@ -453,7 +453,7 @@ namespace RCConfComm
 	// exitToolStripMenuItem
 	// 
 	this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
-	this.exitToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
+	this.exitToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.F4)));
 	this.exitToolStripMenuItem.Size = new System.Drawing.Size( 231, 22 );
 	this.exitToolStripMenuItem.Text = "&Exit";
 	this.exitToolStripMenuItem.Click += new System.EventHandler( this.exitToolStripMenuItem_Click );
@@ -1714,9 +1714,13 @@ namespace RCConfComm
 		this.textBox_terminal.Clear();
 	    }
 	    catch( Exception ex ) {
-		/* if an error occurs when the 'Enter' key is pressed text will be still there and only part of the text which is not parsed correctly will be selected. */
-		this.textBox_terminal.SelectionStart = this.textBox_terminal.Text.IndexOf( ex.Message );
-		this.textBox_terminal.SelectionLength = ex.Message.Length;
+		/* if an error occurs when the 'Enter' key is pressed text will be still there and only part of the text which is not parsed correctly will be selected. A failure that names no part of the text, e.g. of the port, is reported. */
+		if ( this.textBox_terminal.Text.IndexOf( ex.Message ) < 0 )
+		    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_UNEXPECTED + "\n\n" + ex.Message );
+		else {
+		    this.textBox_terminal.SelectionStart = this.textBox_terminal.Text.IndexOf( ex.Message );
+		    this.textBox_terminal.SelectionLength = ex.Message.Length;
+		}
 	    }
 	}
     }
@@ -2060,13 +2064,13 @@ namespace RCConfComm
 	string configMemModelName;
 	string errMsgModelCheck = null;
 
-	// The working copy is replaced before reading. A failed read or model check therefore leaves
-	// Misc.configMemWork as a fresh object or null, not the previous data.
-	Misc.configMemWork = new Galnetia.ConfigurationMemory();
-	Misc.configMemWork.LoadFromFile( _filePath );
+	// The file is read into its own memory, which replaces the working copy only after the model
+	// check. A failed read or model check therefore keeps the previous data.
+	Galnetia.ConfigurationMemory configMemFile = new Galnetia.ConfigurationMemory();
+	configMemFile.LoadFromFile( _filePath );
 
 	/* Checking for match between model of loaded Configuration memory and model of Module (using model name that is stored in the Configuration memory and current model data). */
-	configMemModelName = Misc.configMemWork.GetDeviceModel();
+	configMemModelName = configMemFile.GetDeviceModel();
 
 	try {
 	    // Compared with DEVICE_MODEL of the loaded Module Data. The message shows the model label
@@ -2075,7 +2079,6 @@ namespace RCConfComm
 		errMsgModelCheck = Constant.MSG_ERR_WRONG_MODEL_CONF_LOAD_1 + "\n\n";
 		errMsgModelCheck += Constant.MSG_ERR_WRONG_MODEL_CONF_LOAD_2 + " " + this.toolStripLabelDeviceModel.Text + "\n";
 		errMsgModelCheck += Constant.MSG_ERR_WRONG_MODEL_CONF_LOAD_3 + " " + configMemModelName;
-		Misc.configMemWork = null;
 		throw new Galnetia.ModelsDoNotMatchException( errMsgModelCheck );
 	    }
 	}
@@ -2084,6 +2087,7 @@ namespace RCConfComm
 	    // NullReferenceException, which is reported as a model mismatch.
 	    throw new Galnetia.ModelsDoNotMatchException( Constant.MSG_ERR_WRONG_MODEL_CONF_LOAD );
 	}
+	Misc.configMemWork = configMemFile;
 
     }
 
@@ -2166,6 +2170,7 @@ namespace RCConfComm
 
 	    // No model-specific configuration data files was found.
 	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_NO_FILE_FOR_MODEL_1 + modelName + Constant.MSG_ERR_NO_FILE_FOR_MODEL_2 );
+	    this.InterfaceEnabler( InterfaceEnablerVariants.CONFIG_LOAD_FROM_MODULE_END );
 	}
 	catch( WaitingForByteTimeoutException ) {
 	    // Timeout while loading Configuration Memory
@@ -2418,8 +2423,8 @@ namespace RCConfComm
     {
 
 	try {
-	    // Sends only while the terminal line is enabled, i.e. while connected. Errors are dropped,
-	    // so a failing line raises no dialog every second.
+	    // Sends only while the terminal line is enabled, i.e. while connected in Terminal mode.
+	    // Errors are dropped, so a failing line raises no dialog every second.
 	    if ( this.textBox_terminal.Enabled == true ) {
 		/* If there was not any bytes written in the Terminal text line...*/
 		if ( this.sendContinouslyText == "" )
@@ -2549,6 +2554,7 @@ namespace RCConfComm
 /* ---------------------------------------- */
 	case InterfaceEnablerVariants.MODE_CONFIGURATION:
 	    this.dataGridView_nonv.Enabled = true;
+	    this.textBox_terminal.Enabled = false;
 	    this.textBox_channel_v.Enabled = true;
 	    this.textBox_did_v.Enabled = true;
 	    this.textBox_power_v.Enabled = true;
@@ -3022,7 +3028,13 @@ namespace RCConfComm
  */
    private void buttonGetRSSI_Click(object sender, EventArgs e)
    {
-	Misc.connection.SeqGetRSSI();
+	try {
+	    Misc.connection.SeqGetRSSI();
+	}
+	catch( WaitingForByteTimeoutException ) {
+	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_TIMEOUT );
+	    return;
+	}
 
 	// By now all data is obtained, no need to wait...
 	float	value;
@@ -3078,7 +3090,7 @@ namespace RCConfComm
 	tmpTimer.AutoReset=false;
 
 	RCDialogBoxControl myDlg;
-	int rcdlgDuration = _testmode.Duration;
+	int rcdlgDuration = ( _testmode != null ) ? _testmode.Duration : 0;
 
 	if ( rcdlgDuration > 0 ) {
 
@@ -3189,9 +3201,13 @@ namespace RCConfComm
 	    this.textBox_terminal.Clear();
 	}
 	catch( Exception ex ) {
-	    /* if an error occurs when the text is sent it will be still there and only part of the text which is not parsed correctly will be selected. */
-	    this.textBox_terminal.SelectionStart = this.textBox_terminal.Text.IndexOf( ex.Message );
-	    this.textBox_terminal.SelectionLength = ex.Message.Length;
+	    /* if an error occurs when the text is sent it will be still there and only part of the text which is not parsed correctly will be selected. A failure that names no part of the text, e.g. of the port, is reported. */
+	    if ( this.textBox_terminal.Text.IndexOf( ex.Message ) < 0 )
+		RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_UNEXPECTED + "\n\n" + ex.Message );
+	    else {
+		this.textBox_terminal.SelectionStart = this.textBox_terminal.Text.IndexOf( ex.Message );
+		this.textBox_terminal.SelectionLength = ex.Message.Length;
+	    }
 	}
     }
 

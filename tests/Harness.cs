@@ -50,6 +50,12 @@ namespace RCConfComm.Tests
 	return Ui.Until( () => this.Log.Any( l => l.Contains( text ) ), ms );
     }
 
+    /** Stops the stand-in, so the Module answers nothing. */
+    public void Pause()
+    {
+	Process.Start( "kill", "-STOP " + this.process.Id ).WaitForExit();
+    }
+
     public void Dispose()
     {
 	if ( !this.process.HasExited )

@@ -103,6 +103,14 @@ namespace RCConfComm.Tests
 	    Assert.True( module.WaitFor( "packet echoed: 03 41 42 43" ) );
 	    Assert.True( Ui.Until( () => app.Text( "richTextBox_terminal" ) == "[0x03]ABC\n[0x03]ABC" ), app.Text( "richTextBox_terminal" ) );
 	    Assert.Equal( "", app.Text( "textBox_terminal" ) );
+
+	    // Ctrl+X cuts in the line and does not exit.
+	    app.SetText( "textBox_terminal", "d1" );
+	    TextBox line = app.Get<TextBox>( "textBox_terminal" );
+	    line.SelectAll();
+	    object[] args = { Message.Create( line.Handle, 0x100, (IntPtr) Keys.X, IntPtr.Zero ), Keys.Control | Keys.X };
+	    line.GetType().GetMethod( "ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance ).Invoke( line, args );
+	    Assert.True( app.Form.Visible );
 	}
     }
 
@@ -119,6 +127,12 @@ namespace RCConfComm.Tests
 	    int lines = module.Log.Length;
 	    Ui.Until( () => false, 1500 );
 	    Assert.Equal( lines, module.Log.Length );
+
+	    // Configuration mode pauses it.
+	    app.Click( "button_send_continously" );
+	    app.Click( "toolStripButtonConfigurationMode" );
+	    Ui.Until( () => false, 1500 );
+	    Assert.DoesNotContain( module.Log, l => l.StartsWith( "unknown command" ) );
 	}
     }
 
@@ -155,6 +169,10 @@ namespace RCConfComm.Tests
 	    Assert.True( app.Get<Button>( "button_nonv_load" ).Enabled );
 	    Assert.True( app.Get<ToolStripButton>( "toolStripButtonTerminalMode" ).Enabled );
 	    Assert.False( app.Get<ToolStripButton>( "toolStripButtonConfigurationMode" ).Enabled );
+
+	    // Before a load there is no testmode to run.
+	    app.Click( "button_testmode_go" );
+	    Assert.Null( Misc.currentTestmode );
 	}
     }
 
@@ -252,6 +270,10 @@ namespace RCConfComm.Tests
 	    app.Click( "button_getRSSI" );
 	    Assert.Equal( "200", app.Text( "labelRSSIByte" ) );
 	    Assert.Equal( "-102", app.Text( "labelRSSIDMB" ) );
+
+	    module.Pause();
+	    app.Click( "button_getRSSI" );
+	    Assert.True( app.DialogShown( Constant.MSG_ERR_TIMEOUT ) );
 	}
     }
 
@@ -289,6 +311,11 @@ namespace RCConfComm.Tests
 	    app.Get<ToolStripMenuItem>( "loadFromFileToolStripMenuItem" ).PerformClick();
 	    Assert.True( app.DialogShown( Constant.MSG_ERR_WRONG_MODEL_CONF_LOAD_1 ) );
 	    Assert.Equal( "9", Cell( app, 3, 0 ) );
+
+	    // The refused file leaves the loaded one to be saved.
+	    File.Delete( other );
+	    app.Get<ToolStripMenuItem>( "saveToFileToolStripMenuItem" ).PerformClick();
+	    Assert.Equal( 9, File.ReadAllBytes( other )[0] );
 	}
 	File.Delete( file );
 	File.Delete( other );

@@ -133,7 +133,7 @@ namespace RCConfComm.Tests
     }
 
     [Fact]
-    public void Terminal_BadWordIsSelectedAndNothingSent()
+    public void Terminal_BadWordIsSelectedAndAFailingPortIsReported()
     {
 	using( StandIn module = new StandIn() )
 	using( App app = new App() ) {
@@ -142,6 +142,12 @@ namespace RCConfComm.Tests
 	    app.Click( "button_terminalSend" );
 	    Assert.Equal( "0xZZ", app.Get<TextBox>( "textBox_terminal" ).SelectedText );
 	    Assert.False( module.WaitFor( "packet", 300 ) );
+
+	    // A failing port names no word of the line: it is reported.
+	    module.Dispose();
+	    app.SetText( "textBox_terminal", "d1" );
+	    app.Key( "textBox_terminal", '\r' );
+	    Assert.True( app.DialogShown( Constant.MSG_ERR_UNEXPECTED ) );
 	}
     }
 
@@ -182,6 +188,8 @@ namespace RCConfComm.Tests
 	    app.Click( "toolStripButtonConfigurationMode" );
 	    app.Click( "button_nonv_load" );
 	    Assert.True( app.DialogShown( Constant.MSG_ERR_NO_FILE_FOR_MODEL_1 + "OTHER" ) );
+	    Assert.True( app.Get<Button>( "button_nonv_load" ).Enabled );
+	    Assert.True( app.Get<ToolStripButton>( "toolStripButtonTerminalMode" ).Enabled );
 	}
 	File.Delete( rmd );
     }
