@@ -1560,6 +1560,7 @@ namespace RCConfComm
 	/* Send the sequence to leave the Testmode if we are leaving it informally due to disconnect. */
 	if ( Misc.currentTestmode != null )
 	    Misc.connection.Sequence( Misc.currentTestmode.SequenceOff );
+	Misc.currentTestmode = null;
 
 	/* Unlocking Testmode, if it was forinstance locked, to unlock message sequence when leaving it. */
 	this.IsTestmodeLocked = false;
@@ -2111,6 +2112,7 @@ namespace RCConfComm
 	Misc.hintInStatusBarForTextBoxChannelV = "";
 	Misc.hintInStatusBarForTextBoxDestinationIDV = "";
 	Misc.hintInStatusBarForTextBoxPowerV = "";
+	Misc.hintInStatusBarForTextBoxModeV = "";
 
 	this.comboBox_testmodes.Items.Clear();
 	this.comboBox_testmodes.Text = "";
@@ -2659,7 +2661,7 @@ namespace RCConfComm
 	if ( this.toolStripButtonTerminalMode.Enabled == true ) {
 	    // Check for if it is correct file that can be droped.
 	    string[] files = (string[]) e.Data.GetData(DataFormats.FileDrop);
-	    if ( Path.GetExtension( files[0].ToLower() ) == ".rcc" )
+	    if ( files != null && Path.GetExtension( files[0].ToLower() ) == ".rcc" )
 		e.Effect = DragDropEffects.Move;
 	}
 	else if ( this.toolStripButtonConfigurationMode.Enabled == true )
