@@ -116,14 +116,14 @@ namespace RCConfComm
     private System.Windows.Forms.Label label3;
     /// <summary>
     /// Column order fixes the indexes used throughout: 0 hidden address byte, 1 address text, 2
-    /// name with factory value, 3 decimal value, 4 hex value. ColumnNonvDefault is the Dec column
-    /// and ColumnNonvValue the Hex column; the handlers test ColumnIndex 3 and 4 directly.
+    /// name with factory value, 3 decimal value, 4 hex value; the handlers test ColumnIndex 3 and 4
+    /// directly.
     /// </summary>
     private System.Windows.Forms.DataGridViewTextBoxColumn ColumnNonvAddress;
     private System.Windows.Forms.DataGridViewTextBoxColumn ColumnNonvAddressText;
     private System.Windows.Forms.DataGridViewTextBoxColumn ColumnNonvName;
-    private System.Windows.Forms.DataGridViewTextBoxColumn ColumnNonvDefault;
-    private System.Windows.Forms.DataGridViewTextBoxColumn ColumnNonvValue;
+    private System.Windows.Forms.DataGridViewTextBoxColumn ColumnNonvDec;
+    private System.Windows.Forms.DataGridViewTextBoxColumn ColumnNonvHex;
     private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
     private System.Windows.Forms.Panel panel_CRLF;
     private System.Windows.Forms.RadioButton radioButton_CR;
@@ -261,8 +261,8 @@ namespace RCConfComm
 	this.ColumnNonvAddress = new System.Windows.Forms.DataGridViewTextBoxColumn();
 	this.ColumnNonvAddressText = new System.Windows.Forms.DataGridViewTextBoxColumn();
 	this.ColumnNonvName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-	this.ColumnNonvDefault = new System.Windows.Forms.DataGridViewTextBoxColumn();
-	this.ColumnNonvValue = new System.Windows.Forms.DataGridViewTextBoxColumn();
+	this.ColumnNonvDec = new System.Windows.Forms.DataGridViewTextBoxColumn();
+	this.ColumnNonvHex = new System.Windows.Forms.DataGridViewTextBoxColumn();
 	this.timer_teminal = new System.Windows.Forms.Timer( this.components );
 	this.timer_rts = new System.Windows.Forms.Timer( this.components );
 	this.button_terminalSend = new System.Windows.Forms.Button();
@@ -523,8 +523,8 @@ namespace RCConfComm
 	    this.ColumnNonvAddress,
 	    this.ColumnNonvAddressText,
 	    this.ColumnNonvName,
-	    this.ColumnNonvDefault,
-	    this.ColumnNonvValue} );
+	    this.ColumnNonvDec,
+	    this.ColumnNonvHex} );
 	this.dataGridView_nonv.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
 	this.dataGridView_nonv.Location = new System.Drawing.Point( 2, 15 );
 	this.dataGridView_nonv.MultiSelect = false;
@@ -537,7 +537,7 @@ namespace RCConfComm
 	this.dataGridView_nonv.TabIndex = 1;
 	this.dataGridView_nonv.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellMouseLeaveEH_ClearStatusBar );
 	// CellEndEdit, not CellValidated: Mono raises CellValidated before it commits the edited value.
-	this.dataGridView_nonv.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellValidatedEH_Nonv );
+	this.dataGridView_nonv.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellEndEditEH_Nonv );
 	this.dataGridView_nonv.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellMouseEnterEH_ShowHintInStatusBar );
 	this.dataGridView_nonv.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler( this.CellEnterEH_Nonv );
 	// 
@@ -565,19 +565,19 @@ namespace RCConfComm
 	this.ColumnNonvName.ReadOnly = true;
 	this.ColumnNonvName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
 	// 
-	// ColumnNonvDefault
+	// ColumnNonvDec
 	// 
-	this.ColumnNonvDefault.HeaderText = "Dec";
-	this.ColumnNonvDefault.Name = "ColumnNonvDefault";
-	this.ColumnNonvDefault.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-	this.ColumnNonvDefault.Width = 40;
+	this.ColumnNonvDec.HeaderText = "Dec";
+	this.ColumnNonvDec.Name = "ColumnNonvDec";
+	this.ColumnNonvDec.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+	this.ColumnNonvDec.Width = 40;
 	// 
-	// ColumnNonvValue
+	// ColumnNonvHex
 	// 
-	this.ColumnNonvValue.HeaderText = "Hex";
-	this.ColumnNonvValue.Name = "ColumnNonvValue";
-	this.ColumnNonvValue.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-	this.ColumnNonvValue.Width = 40;
+	this.ColumnNonvHex.HeaderText = "Hex";
+	this.ColumnNonvHex.Name = "ColumnNonvHex";
+	this.ColumnNonvHex.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+	this.ColumnNonvHex.Width = 40;
 	// 
 	// timer_teminal
 	// 
@@ -1428,10 +1428,10 @@ namespace RCConfComm
 	try {
 	    moduleNames = this.ListAvailabeModels();
 	}
-	catch( DirectoryNotFoundException doNotFoundEx ) {
+	catch( DirectoryNotFoundException dirNotFoundEx ) {
 	    // A missing Module Data directory is fatal; the return keeps the unassigned list from
 	    // being used.
-	    RCDialogBoxControl.ShowError( this, doNotFoundEx.Message + Constant.MSG_ERR_MODULES_DIR_NOT_FOUND_2 );
+	    RCDialogBoxControl.ShowError( this, dirNotFoundEx.Message + Constant.MSG_ERR_MODULES_DIR_NOT_FOUND_2 );
 	    Application.Exit();
 	    return;
 	}
@@ -1904,63 +1904,60 @@ namespace RCConfComm
  */
     private void PrepareDataGrid()
     {
-	byte i;
+	byte address;
 
 	DataGridViewRow rowTmp;
 
 	string hint = null;
 	string hashHintString;
-	int rowIndexTmp, columnIndexTmp;
+	int rowIndexTmp, editableCellIndex;
 
-	byte tmpByte;
+	byte defaultValue;
 
 	bool startHilight = false;
 
-	bool hidAdvCells;
-	int tmpInt;
+	int advancedCellAddress;
 	int cellIndex;
 
 	/* Read pointers to the table of editable celles  */
 	byte[] editableCells = (byte[]) Misc.moduleData.GetValue( "EDITABLE_CELLS" );
 
-	hidAdvCells = false;
-
 	/* Read advanced cells address. NOTE: It is still possible that no advanced cell address is defined!!! */
 	try {
 	    // A missing ADVANCED_CELL_ADDRESS gives -1, which no byte address can equal, so nothing is
 	    // highlighted.
-	    tmpInt = (byte) Misc.moduleData.GetValue( "ADVANCED_CELL_ADDRESS" );
+	    advancedCellAddress = (byte) Misc.moduleData.GetValue( "ADVANCED_CELL_ADDRESS" );
 	}
 	catch( Exception ) {
-	    tmpInt = -1;
+	    advancedCellAddress = -1;
 	}
 
 	// Only addresses listed in EDITABLE_CELLS get a row, in the listed order; all other addresses
 	// keep whatever the configuration memory holds.
-	for( columnIndexTmp = 0; columnIndexTmp < editableCells.Length; columnIndexTmp++ ) {
+	for( editableCellIndex = 0; editableCellIndex < editableCells.Length; editableCellIndex++ ) {
 
-	    i = editableCells[columnIndexTmp];
+	    address = editableCells[editableCellIndex];
 
-	    string nameTmp = (string) Misc.moduleData.GetValue( "M", i, "NAME" );
+	    string nameTmp = (string) Misc.moduleData.GetValue( "M", address, "NAME" );
 
 	    try {
-		hint = (string) Misc.moduleData.GetValue( "M", i, "HINT" );
+		hint = (string) Misc.moduleData.GetValue( "M", address, "HINT" );
 	    }
 	    catch( Exception ) {
 		hint = Constant.HINT_NO_HINT;
 	    }
 
-	    hashHintString = Misc.moduleData.GetTextWithAllowedValues( i );
+	    hashHintString = Misc.moduleData.GetTextWithAllowedValues( address );
 
-	    tmpByte = (byte) Misc.moduleData.GetValue( "M", i, "DEF" );
+	    defaultValue = (byte) Misc.moduleData.GetValue( "M", address, "DEF" );
 
 	    rowIndexTmp = dataGridView_nonv.Rows.Add();
 	    rowTmp = dataGridView_nonv.Rows[rowIndexTmp];
 	    // The address is stored as a boxed byte. Every reader unboxes it with (byte), which throws
 	    // InvalidCastException if any other numeric type is stored here.
-	    rowTmp.Cells[0].Value = i;
-	    rowTmp.Cells[1].Value = "0x" + Parser.IntToHexString( i );
-	    rowTmp.Cells[2].Value = nameTmp + " [ " + tmpByte + " , 0x" + Parser.IntToHexString( tmpByte ) + " ]";
+	    rowTmp.Cells[0].Value = address;
+	    rowTmp.Cells[1].Value = "0x" + Parser.IntToHexString( address );
+	    rowTmp.Cells[2].Value = nameTmp + " [ " + defaultValue + " , 0x" + Parser.IntToHexString( defaultValue ) + " ]";
 
 	    /* Setting tooltip for every cell to the same value. The reason to do that is for hiding when mouse leave particular cell as it was the same tooltip... */
 	    rowTmp.Cells[ 1 ].ToolTipText = hint;
@@ -1971,7 +1968,7 @@ namespace RCConfComm
 	    // Highlighting latches. From the row of the advanced address on, this row and every later
 	    // row in EDITABLE_CELLS order are coloured. With cells 0x00, 0x01, 0x10, 0x11 and an
 	    // advanced address of 0x10, the last two rows are highlighted.
-	    if ( tmpInt >= 0 && i == tmpInt )
+	    if ( advancedCellAddress >= 0 && address == advancedCellAddress )
 		startHilight = true;
 
 	    if ( startHilight == true ) {
@@ -1980,16 +1977,16 @@ namespace RCConfComm
 	    }
 
 	    /* Enhash Data grid Cell hint for the StatusStrip. */
-	    Misc.hashStatusStripHints.Add( i, hashHintString );
+	    Misc.hashStatusStripHints.Add( address, hashHintString );
 
 	    /* From all posible cells make shortcuts for some of them to be used for showing hints when textboxes are clicked. */
-	    if ( i == Galnetia.PARAM_ADDR.RF_CHANNEL )
+	    if ( address == Galnetia.PARAM_ADDR.RF_CHANNEL )
 		Misc.hintInStatusBarForTextBoxChannelV = hashHintString;
-	    else if ( i == Galnetia.PARAM_ADDR.DESTINATION_ID )
+	    else if ( address == Galnetia.PARAM_ADDR.DESTINATION_ID )
 		Misc.hintInStatusBarForTextBoxDestinationIDV = hashHintString;
-	    else if ( i == Galnetia.PARAM_ADDR.RF_POWER )
+	    else if ( address == Galnetia.PARAM_ADDR.RF_POWER )
 		Misc.hintInStatusBarForTextBoxPowerV = hashHintString;
-	    else if ( i == Galnetia.PARAM_ADDR.MBUS_MODE )
+	    else if ( address == Galnetia.PARAM_ADDR.MBUS_MODE )
 		Misc.hintInStatusBarForTextBoxModeV = hashHintString;
 	}
 
@@ -2009,7 +2006,7 @@ namespace RCConfComm
 	for( i = 0; i < dataGridView_nonv.RowCount; i++ ) {
 	    byte address = (byte) dataGridView_nonv[ 0, i ].Value;
 	    // Column 3 gets the decimal text and column 4 '0x' plus hex, the same forms
-	    // CellValidatedEH_Nonv writes back.
+	    // CellEndEditEH_Nonv writes back.
 	    dataGridView_nonv[ 3, i ].Value = Convert.ToString( _configMem[ address ] );
 	    dataGridView_nonv[ 4, i ].Value = "0x" + Parser.IntToHexString( _configMem[ address ] );
 	}
@@ -2047,7 +2044,7 @@ namespace RCConfComm
 	int i;
 	for( i = 0; i < dataGridView_nonv.RowCount; i++ ) {
 	    byte address = (byte) dataGridView_nonv[ 0, i ].Value;
-	    // Only the Dec column is read; CellValidatedEH_Nonv keeps Hex in step. Addresses without a
+	    // Only the Dec column is read; CellEndEditEH_Nonv keeps Hex in step. Addresses without a
 	    // row keep their current value in _configMem.
 	    _configMem[ address ] = (byte) Galnetia.Parser.StringOrHexStringToDec( Convert.ToString( dataGridView_nonv[ 3, i ].Value ) );
 	}
@@ -2851,7 +2848,7 @@ namespace RCConfComm
 /**
  * Validating data grid cells value after they are done with the user.
  */
-    private void CellValidatedEH_Nonv(object sender, DataGridViewCellEventArgs e)
+    private void CellEndEditEH_Nonv(object sender, DataGridViewCellEventArgs e)
     {
 	/* If the cell is in the DEC or the HEX value column... */
 	if ( e.ColumnIndex == 3 || e.ColumnIndex == 4 ) {
