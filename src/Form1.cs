@@ -1382,7 +1382,7 @@ namespace RCConfComm
  */
     private void Form1_Load(object sender, EventArgs e)
     {
-	int	i, j;
+	int	i;
 	string[] availablePorts = Misc.connection.GetAvailablePorts();
 	ToolStripMenuItem tsmi;
 
@@ -1488,26 +1488,18 @@ namespace RCConfComm
  */
     private string[] ListAvailabeModels()
     {
-	string[] names = new string[0];
 	string[] paths;
 
 	// Directory.GetFiles throws DirectoryNotFoundException when the directory is missing;
 	// Form1_Load catches it.
 	paths = Directory.GetFiles( Constant.PATH_DIR_MODULE_DATA, '*' + Constant.PATH_POSTFIX_MODULE_DATA );
 
-	/* Indexes for list from which is the name of Module determined. */
-	int stringIndex = 0;
-
 	// An empty directory returns an empty array, giving no model entries in the menu.
-	if ( stringIndex < paths.Length ) {
-	    do {
-		FileInfo info = new FileInfo( paths[stringIndex] );
-		paths[stringIndex] = info.Name;
-		// Keeps the file name up to its extension, e.g. "M1.ext" becomes "M1", the form used for
-		// menu entries and file paths.
-		paths[stringIndex] = info.Name.Substring( 0, info.Name.IndexOf(info.Extension) );
-		stringIndex++;
-	    } while( stringIndex < paths.Length );
+	for( int stringIndex = 0; stringIndex < paths.Length; stringIndex++ ) {
+	    FileInfo info = new FileInfo( paths[stringIndex] );
+	    // Keeps the file name up to its extension, e.g. "M1.ext" becomes "M1", the form used for
+	    // menu entries and file paths.
+	    paths[stringIndex] = info.Name.Substring( 0, info.Name.IndexOf(info.Extension) );
 	}
 
 	Array.Sort( paths );
@@ -1601,8 +1593,6 @@ namespace RCConfComm
  */
     private void button_connect_Click(object sender, EventArgs e)
     {
-	Exception thrownException = null;
-
 	try {
 	    if ( Misc.isConnected == false )
 		this.Connect();
@@ -1610,8 +1600,7 @@ namespace RCConfComm
 		this.Disconnect();
 	}
 	catch( Exception ex ) {
-	    thrownException = ex;
-	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_CONNECT + "\n\n" + thrownException.Message );
+	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_CONNECT + "\n\n" + ex.Message );
 	    return;
 	}
     }
@@ -1621,10 +1610,6 @@ namespace RCConfComm
  */
     private void timer_teminal_Tick(object sender, EventArgs e)
     {
-	int textStartPoint;
-	float textPosition;
-	int	lineNumber;
-	bool newlineIsNeeded;
 	TerminalRTFText textLine;
 	Queue linesToDisplay = TerminalRTFFormater.LinesToDisplay;
 
@@ -1636,7 +1621,6 @@ namespace RCConfComm
 
 		this.richTextBox_terminal.SelectionStart = this.richTextBox_terminal.TextLength;
 
-		newlineIsNeeded = false;
 		int last = this.richTextBox_terminal.Text.LastIndexOf( _NL );
 		// A change between received, sent and other text forces a new line unless the text already
 		// ends with one; 'last' equals TextLength - 1 exactly when the final character is the
@@ -1736,7 +1720,6 @@ namespace RCConfComm
  */
     private void button_mode_config_Click(object sender, EventArgs e)
     {
-	Exception thrownException = null;
 	RCDialogBoxControl dlg;
 
 	dlg = new RCDialogBoxControl( Constant.DIALOG_PROMPT, "", RCDialogBoxButtons.NONE, RCDialogBoxIcon.IC_WAIT, true );
@@ -1767,8 +1750,7 @@ namespace RCConfComm
 		this.InterfaceEnabler( InterfaceEnablerVariants.MODE_TERMINAL );
 	}
 	catch( Exception ex ) {
-	    thrownException = ex;
-	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_CONFIGMODE + "\n\n" + thrownException.Message );
+	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_CONFIGMODE + "\n\n" + ex.Message );
 	    this.InterfaceEnabler( InterfaceEnablerVariants.MODE_TERMINAL );
 	    return;
 	}
@@ -1821,8 +1803,6 @@ namespace RCConfComm
  */
     private void button_mode_terminal_Click(object sender, EventArgs e)
     {
-	Exception thrownException = null;
-
 	try {
 	    /* If any Testmode is entered it has to be leaved. */
 	    if ( Misc.currentTestmode != null ) {
@@ -1843,8 +1823,7 @@ namespace RCConfComm
 	    this.labelRSSIDMB.Text = "";
 	}
 	catch( Exception ex ) {
-	    thrownException = ex;
-	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_UNEXPECTED + "\n\n" + thrownException.Message );
+	    RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_UNEXPECTED + "\n\n" + ex.Message );
 	    return;
 	}
     }
@@ -2123,8 +2102,6 @@ namespace RCConfComm
     private void button_nonv_load_Click(object sender, EventArgs e)
     {
 	string modelName;
-	Exception thrownException = null;
-
 	/* The model name is also used in the error message if no Module Data file is found for it. */
 	modelName = "";
 
@@ -2180,10 +2157,9 @@ namespace RCConfComm
 	catch( WaitingInterruptedException ) {
 	    // Do not care
 	}
-	catch( Exception ex ) {
-	    thrownException = ex;
+	catch( Exception ) {
 	    this.InterfaceEnabler( InterfaceEnablerVariants.CONFIG_LOAD_FROM_MODULE_END );
-	    throw thrownException;
+	    throw;
 	}
     }
 
@@ -2192,8 +2168,6 @@ namespace RCConfComm
  */
     private void saveToFileToolStripMenuItem_Click(object sender, EventArgs e)
     {
-	Exception thrownException = null;
-
 	// Grid values are copied into the working memory before the dialog opens, even if it is then
 	// cancelled.
 	this.FillConfigurationFromControls( Misc.configMemWork );
@@ -2205,8 +2179,7 @@ namespace RCConfComm
 		Misc.configMemWork.SaveToFile( saveFileDialog1.FileName );
 	    }
 	    catch ( Exception ex ) {
-		thrownException = ex;
-		RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_SAVE_FILE + "\n\n" + thrownException.Message );
+		RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_SAVE_FILE + "\n\n" + ex.Message );
 		return;
 	    }
 	}
@@ -2218,20 +2191,18 @@ namespace RCConfComm
     private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
     {
 	RCAboutBoxControl aboutBox;
-	System.Drawing.Point position, parentsLocation, ownLocation;
+	System.Drawing.Point position;
 	int heightD, widthD;
 /* Resource manager is used to get embedded resources as 'About.TextFile'. */
 	ResourceManager rm = new ResourceManager("RCConfComm.MyResources", Assembly.GetExecutingAssembly());
 
 	aboutBox = new RCAboutBoxControl();
 	/* Make that About box will appear exactly in the middle. */
-	parentsLocation = this.Location;
-	ownLocation = this.Location;
 	// Centres the box on the form: a 725-pixel-wide form and a 400-pixel box give an offset of
 	// 162.
 	heightD = ( this.Height - aboutBox.Height ) / 2;
 	widthD = ( this.Width - aboutBox.Width ) / 2;
-	position = new System.Drawing.Point( ownLocation.X + widthD, parentsLocation.Y + heightD );
+	position = new System.Drawing.Point( this.Location.X + widthD, this.Location.Y + heightD );
 	aboutBox.Location = position;
 	aboutBox.caption = Constant.ABOUT_CAPTION;
 	aboutBox.aboutText = (string) rm.GetObject( "About.TextFile" );
@@ -2291,8 +2262,6 @@ namespace RCConfComm
  */
     private void loadFromFileToolStripMenuItem_Click(object sender, EventArgs e)
     {
-	Exception thrownException = null;
-
 	openFileDialog1.Filter = "Configuration memory files (*.rcc)|*.rcc|All files (*.*)|*.*";
 	openFileDialog1.FilterIndex = 1;
 	openFileDialog1.RestoreDirectory = true;
@@ -2315,8 +2284,7 @@ namespace RCConfComm
 		}
 	    }
 	    catch ( Exception ex ) {
-		thrownException = ex;
-		RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_LOAD_FILE + "\n\n" + thrownException.Message );
+		RCDialogBoxControl.ShowError( this, Constant.MSG_ERR_LOAD_FILE + "\n\n" + ex.Message );
 		return;
 	    }
 	}
@@ -2367,8 +2335,6 @@ namespace RCConfComm
     private void button_v_send_Click(object sender, EventArgs e)
     {
 	Testmode tmpTestmode = null;
-	Exception thrownException = null;
-
 	try {
 	    byte _channel;
 	    byte _power;
@@ -2407,11 +2373,10 @@ namespace RCConfComm
 	catch( Galnetia.Over255Exception ) {
 	    RCDialogBoxControl.ShowError( this, Constant.MSG_PUT_VALID_VALUE );
 	}
-	catch( Exception ex ) {
+	catch( Exception ) {
 	    // Other failures restore the controls first, then the exception leaves the handler.
-	    thrownException = ex;
 	    this.InterfaceEnabler( InterfaceEnablerVariants.CONFIG_SAVE_TO_MODULE_END );
-	    throw thrownException;
+	    throw;
 	}
     }
 
@@ -2877,7 +2842,7 @@ namespace RCConfComm
 			throw new Exception();
 		    
 		    // Keeps the Dec cell in step; FillConfigurationFromControls reads only Dec.
-		    this.dataGridView_nonv[ 3, e.RowIndex ].Value = System.Convert.ToByte( valueDec );
+		    this.dataGridView_nonv[ 3, e.RowIndex ].Value = valueDec;
 		}
 	    }
 	    catch( Exception ) {
@@ -3051,16 +3016,14 @@ namespace RCConfComm
 	    // would be 26.
 	    if ( Misc.moduleData.RSSITwosComplement == true ) {
 		// in 2's complement
-		double temp0 = ( Misc.moduleData.RSSIScaleFactor * (float) this.TwosComplementByte( byteValue ) );
-		value = (float) ( Misc.moduleData.RSSIOffset + temp0 );
-		value = (float) Math.Round( value, (int) 1 );
+		value = (float) ( Misc.moduleData.RSSIOffset + Misc.moduleData.RSSIScaleFactor * this.TwosComplementByte( byteValue ) );
+		value = (float) Math.Round( value, 1 );
 		labelRSSIDMB.Text = Convert.ToString( value );
 	    }
 	    else {
 		// unsigned
-		double temp1 = ( Misc.moduleData.RSSIScaleFactor * (float) byteValue );
-		value = (float) ( Misc.moduleData.RSSIOffset + temp1 );
-		value = (float) Math.Round( value, (int) 1 );
+		value = (float) ( Misc.moduleData.RSSIOffset + Misc.moduleData.RSSIScaleFactor * byteValue );
+		value = (float) Math.Round( value, 1 );
 		labelRSSIDMB.Text = Convert.ToString( value );
 	    }
 	}
@@ -3073,9 +3036,9 @@ namespace RCConfComm
     {
 	// 127 stays 127, 128 becomes -128, 255 becomes -1.
 	if ( @byte < 128 )
-	    return (int) @byte;
+	    return @byte;
 	else
-	    return (int) @byte - 256;
+	    return @byte - 256;
     }
 
 /**
@@ -3172,7 +3135,7 @@ namespace RCConfComm
 	// Parsing happens before anything is sent, so a bad line sends nothing. The callers select
 	// ex.Message inside the typed line, so parse errors are expected to carry the offending
 	// fragment as their message.
-	RCConfComm.Misc.connection.Sequence( Galnetia.Parser.Parse( textToSend ) );
+	Misc.connection.Sequence( Galnetia.Parser.Parse( textToSend ) );
 
 	// The line end goes out as a second sequence in the same notation: d13 is CR, d10 is LF, and
 	// NONE adds nothing.
